@@ -70,7 +70,8 @@ public static class Program
 	{
 		GamePlayGlobal g = GamePlayGlobal.instance;
 		string shown = string.Join(" ", UnityEngine.Object.FindObjectsOfType<Canvas>().Where(c => c.enabled).Select(c => c.name));
-		return string.Format(CultureInfo.InvariantCulture, "[{0:F2} s] canvases: {1} | score {2} | best {3} | car {4}",
-			Host.time, shown, g.currentScore.text, g.iHighestScore, Car.instance.transform.position);
+		GameObject model = Car.instance.carRenderObject;
+		return string.Format(CultureInfo.InvariantCulture, "[{0:F2} s] canvases: {1} | score {2} | best {3} | car {4} {5}",
+			Host.time, shown, g.currentScore.text, g.iHighestScore, model ? model.name : "-", Car.instance.transform.position);
 	}
 }

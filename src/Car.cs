@@ -244,7 +244,7 @@ public class Car : MonoBehaviour
 				{
 					rightRotationSpeed = 150;
 				}
-				if(right == false && left == false) 
+				if(right == false && left == false && !Input.GetKey (KeyCode.A) && !Input.GetKey (KeyCode.D)) 
 				{
 					if(wheel1 && wheel2) {
 						wheel1.transform.localRotation = Quaternion.Euler(-(rb.velocity.magnitude*500), 0, transform.localRotation.z);

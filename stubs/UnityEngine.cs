@@ -615,6 +615,7 @@ namespace UnityEngine
 
 		public static void Quit()
 		{
+			Console.WriteLine("Application: quit");
 			Host.quitting = true;
 		}
 	}

@@ -1,8 +1,6 @@
 using UnityEngine;
 using Xunit;
 
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
-
 public class AudioTests
 {
 	// Job 20: a source starts after its delay, fades in to its maximum, then fades out and stops.

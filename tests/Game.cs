@@ -2,6 +2,9 @@ using System;
 using System.IO;
 using System.Linq;
 using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>
 /// Starts the game as example/ does, on saved data of its own in a fresh folder, with fixed random
@@ -36,6 +39,31 @@ public static class Game
 	{
 		Install();
 		return Load();
+	}
+
+	// A car run (mode 1) on an install that has seen the tutorial, or a bike run.
+	public static Car StartRun(string mode = "CarMode_Click", int bikeunlock = 0)
+	{
+		Install();
+		PlayerPrefs.SetInt("mytutorial", 1);
+		PlayerPrefs.SetInt("bikeunlock", bikeunlock);
+		Load();
+		Click("GamePlayGlobal", "Play_Click");
+		Click("GamePlayGlobal", mode);
+		Host.Step();
+		return Car.instance;
+	}
+
+	// Puts the first object with the tag just ahead of the car (the back line just behind), the car
+	// moving into it.
+	public static void CrashInto(string tag)
+	{
+		Car car = Car.instance;
+		bool back = tag == "Finish";
+		car.rb.velocity = new Vector3(0, 0, back ? -50 : 100);
+		GameObject.FindWithTag(tag).transform.position = car.transform.position + new Vector3(0, 0, back ? -6.5f : 10);
+		Host.Step();
+		Host.Step();
 	}
 
 	public static void Run(float seconds)
