@@ -79,7 +79,6 @@ namespace UnityEngine
 		}
 
 		public GameObject gameObject { get { return this; } }
-		public bool activeSelf { get { return active; } }
 		public bool activeInHierarchy { get { return active && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); } }
 		internal bool inScene { get { return !destroyed && !transform.root.gameObject.prefab; } }
 
@@ -136,7 +135,7 @@ namespace UnityEngine
 			return null;
 		}
 
-		public T[] GetComponents<T>() where T : Component
+		internal T[] GetComponents<T>() where T : Component
 		{
 			List<T> found = new List<T>();
 			foreach (Component c in components) if (c is T && !c.destroyed) found.Add((T)c);
@@ -150,7 +149,7 @@ namespace UnityEngine
 		}
 
 		// Active objects only, as Unity's default.
-		public T[] GetComponentsInChildren<T>() where T : Component
+		internal T[] GetComponentsInChildren<T>() where T : Component
 		{
 			List<T> found = new List<T>();
 			if (!active) return found.ToArray();
@@ -200,7 +199,6 @@ namespace UnityEngine
 		public GameObject gameObject;
 		public override string name { get { return gameObject.name; } set { gameObject.name = value; } }
 		public Transform transform { get { return gameObject.transform; } }
-		public string tag { get { return gameObject.tag; } }
 
 		internal Component Copy()
 		{
@@ -537,7 +535,6 @@ namespace UnityEngine
 		public static float deltaTime = 0.02f;
 		public static float fixedDeltaTime = 0.02f;
 		public static float timeScale = 1;
-		public static float time { get { return Host.time; } }
 	}
 
 	public enum KeyCode { A, D, Escape }
@@ -712,12 +709,10 @@ namespace UnityEngine
 	// No connection is made here: the request ends at once with an error.
 	public class WWW
 	{
-		public string url;
 		public string error = "no network";
 
 		public WWW(string url)
 		{
-			this.url = url;
 		}
 	}
 

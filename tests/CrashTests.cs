@@ -48,7 +48,7 @@ public class CrashTests
 		GameObject bike = car.carRenderObject;
 		Assert.Equal("Bike(Clone)", bike.name);
 		Game.CrashInto("Obsticle");
-		Assert.False(bike.activeSelf);
+		Assert.False(bike.activeInHierarchy);
 		Assert.Equal("BrokenBike(Clone)", GameObject.FindWithTag("CarPeices").name);
 		Game.Run(2);
 		Assert.Null(GameObject.Find("BrokenBike(Clone)"));

@@ -22,8 +22,8 @@ public class LaunchTests
 		Assert.Equal(0, PlayerPrefs.GetInt("Interneton"));
 		Assert.Same(g.soundonoff[0], g.sound.texture);
 		Assert.True(g.lock_image.enabled);
-		Assert.True(g.facebookbtn.activeSelf);
-		Assert.False(g.okbtn.activeSelf);
+		Assert.True(g.facebookbtn.activeInHierarchy);
+		Assert.False(g.okbtn.activeInHierarchy);
 	}
 
 	// The saved mute state and best score are loaded at the next launch; no ads once removed.

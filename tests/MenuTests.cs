@@ -23,8 +23,8 @@ public class MenuTests
 		Assert.Equal(new[] { "Gameplaycanvas" }, Game.Shown());
 		Assert.Equal("Bike(Clone)", car.carRenderObject.name);
 		Assert.False(g.lock_image.enabled);
-		Assert.False(g.facebookbtn.activeSelf);
-		Assert.True(g.okbtn.activeSelf);
+		Assert.False(g.facebookbtn.activeInHierarchy);
+		Assert.True(g.okbtn.activeInHierarchy);
 		Game.Run(0.5f);
 		Assert.True(car.transform.position.z > 0);
 	}
@@ -41,13 +41,13 @@ public class MenuTests
 		GamePlayGlobal g = Game.Load();
 		Game.Click("GamePlayGlobal", "ChooseCar_Click");
 		Assert.Contains("ChooseCarCanvas", Game.Shown());
-		Assert.Equal(bikeunlock != 2, g.CarLocks[0].activeSelf);
+		Assert.Equal(bikeunlock != 2, g.CarLocks[0].activeInHierarchy);
 		Game.Click("GamePlayGlobal", "CarClick", 3);
 		Assert.Equal(bikeunlock == 2 ? 3 : 1, PlayerPrefs.GetInt("SelectCar"));
 		Game.Click("GamePlayGlobal", "ChooseCar_Close");
 		Assert.DoesNotContain("ChooseCarCanvas", Game.Shown());
 		Game.Click("GamePlayGlobal", "LockDisable");
-		Assert.False(g.CarLocks[1].activeSelf);
+		Assert.False(g.CarLocks[1].activeInHierarchy);
 		Game.Click("GamePlayGlobal", "CarMode_Click");
 		Assert.Equal(model, Car.instance.carRenderObject.name);
 	}

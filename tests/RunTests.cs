@@ -52,8 +52,8 @@ public class RunTests
 		Assert.InRange(at.z - car.backLine.transform.position.z, 80, 85);
 		Assert.True(g.gameMusic.GetComponent<AudioSource>().isPlaying);
 		Assert.False(g.menuMusic.GetComponent<AudioSource>().isPlaying);
-		Assert.False(car.ParticleCar.activeSelf);
-		Assert.True(g.leftpanel.activeSelf && g.rightpanel.activeSelf);
+		Assert.False(car.ParticleCar.activeInHierarchy);
+		Assert.True(g.leftpanel.activeInHierarchy && g.rightpanel.activeInHierarchy);
 	}
 
 	// Job 4: keys and touch areas turn the car at a rate ramping from 150 to 500 degrees a second
