@@ -37,7 +37,7 @@ public static class Program
 		return line.Split('#')[0].Trim();
 	}
 
-	public static void Play(string line)
+	static void Play(string line)
 	{
 		string[] word = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
 		KeyCode key;
@@ -66,7 +66,7 @@ public static class Program
 			Console.WriteLine("Lines: wait S | hold KEY | release KEY | press KEY | click OBJECT METHOD [N] | yes | no | seed N (keys: A, D, Escape)");
 	}
 
-	public static string Status()
+	static string Status()
 	{
 		GamePlayGlobal g = GamePlayGlobal.instance;
 		string shown = string.Join(" ", UnityEngine.Object.FindObjectsOfType<Canvas>().Where(c => c.enabled).Select(c => c.name));

@@ -203,11 +203,11 @@ namespace UnityEngine
 		internal Component Copy()
 		{
 			Component c = (Component)MemberwiseClone();
-			c.Reset();
+			c.Cloned();
 			return c;
 		}
 
-		internal virtual void Reset()
+		internal virtual void Cloned()
 		{
 		}
 
@@ -238,38 +238,34 @@ namespace UnityEngine
 		internal bool started;
 		static Dictionary<string, MethodInfo> methods = new Dictionary<string, MethodInfo>();
 
-		internal override void Reset()
+		internal override void Cloned()
 		{
 			started = false;
 		}
 
-		// Calls a message method (public or private) by name, as Unity does; false when there is none.
-		internal bool Call(string methodName, object value = null)
+		// Finds a message method (public or private) by name, as Unity does.
+		MethodInfo Method(string methodName)
 		{
 			string key = GetType().FullName + "." + methodName;
 			MethodInfo m;
-			if (!methods.TryGetValue(key, out m))
-			{
-				for (Type t = GetType(); m == null && t != typeof(MonoBehaviour); t = t.BaseType)
-					m = t.GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly);
-				methods[key] = m;
-			}
-			if (m == null) return false;
-			Invoke(m, m.GetParameters().Length == 0 ? null : new object[] { value });
-			return true;
+			if (!methods.TryGetValue(key, out m)) methods[key] = m = GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+			return m;
 		}
 
-		void Invoke(MethodInfo m, object[] args)
+		// Calls a message method by name; false when there is none.
+		internal bool Call(string methodName, object value = null)
 		{
+			MethodInfo m = Method(methodName);
+			if (m == null) return false;
 			try
 			{
-				object result = m.Invoke(this, args);
-				if (result is IEnumerator) StartCoroutine((IEnumerator)result);
+				m.Invoke(this, m.GetParameters().Length == 0 ? null : new object[] { value });
 			}
 			catch (TargetInvocationException e)
 			{
 				Host.Fail(e.InnerException);
 			}
+			return true;
 		}
 
 		public void Invoke(string methodName, float time)
@@ -284,8 +280,7 @@ namespace UnityEngine
 
 		public void StartCoroutine(string methodName)
 		{
-			MethodInfo m = GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-			Host.Resume(new Host.Routine { owner = this, steps = (IEnumerator)m.Invoke(this, null), name = methodName });
+			Host.Resume(new Host.Routine { owner = this, steps = (IEnumerator)Method(methodName).Invoke(this, null), name = methodName });
 		}
 
 		public void StopCoroutine(string methodName)
@@ -465,14 +460,8 @@ namespace UnityEngine
 
 	public struct Rect
 	{
-		public float x, y, width, height;
-
 		public Rect(float x, float y, float width, float height)
 		{
-			this.x = x;
-			this.y = y;
-			this.width = width;
-			this.height = height;
 		}
 	}
 
@@ -485,7 +474,7 @@ namespace UnityEngine
 		public float drag;
 		internal List<Collider> touching = new List<Collider>();
 
-		internal override void Reset()
+		internal override void Cloned()
 		{
 			touching = new List<Collider>();
 		}
