@@ -29,7 +29,7 @@ public class BrakeObject : MonoBehaviour {
 		foreach(GameObject c in CarBlast){
 			c.transform.position = MainObject.transform.position;
 			c.GetComponent<Rigidbody>().isKinematic = false;
-			c.GetComponent<Rigidbody>().velocity.Normalize();
+			c.GetComponent<Rigidbody>().velocity = c.GetComponent<Rigidbody>().velocity.normalized;
 			if(c.GetComponent<SphereCollider>()){
 			c.GetComponent<SphereCollider>().isTrigger = false;
 			};

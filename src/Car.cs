@@ -200,8 +200,8 @@ public class Car : MonoBehaviour
 				{
 					if(wheel1 && wheel2) {
 
-						wheel1.transform.localRotation = Quaternion.Euler(-(rb.velocity.magnitude*500)*Time.deltaTime, 330, transform.localRotation.z);
-						wheel2.transform.localRotation = Quaternion.Euler(-(rb.velocity.magnitude*500)*Time.deltaTime, 330, transform.localRotation.z);
+						wheel1.transform.localRotation = Quaternion.Euler(-(rb.velocity.magnitude*500)*Time.deltaTime, 330, transform.localEulerAngles.z);
+						wheel2.transform.localRotation = Quaternion.Euler(-(rb.velocity.magnitude*500)*Time.deltaTime, 330, transform.localEulerAngles.z);
 					}
 					
 					// Turn rate ramps from 150 to a cap of 500 degrees per second while the key is
@@ -226,8 +226,8 @@ public class Car : MonoBehaviour
 				if (Input.GetKey (KeyCode.D) || (right == true))
 				{
 					if(wheel1 && wheel2) {
-						wheel1.transform.localRotation = Quaternion.Euler(-(rb.velocity.magnitude*500)*Time.deltaTime, 30, transform.localRotation.z);
-						wheel2.transform.localRotation = Quaternion.Euler(-(rb.velocity.magnitude*500)*Time.deltaTime, 30, transform.localRotation.z);
+						wheel1.transform.localRotation = Quaternion.Euler(-(rb.velocity.magnitude*500)*Time.deltaTime, 30, transform.localEulerAngles.z);
+						wheel2.transform.localRotation = Quaternion.Euler(-(rb.velocity.magnitude*500)*Time.deltaTime, 30, transform.localEulerAngles.z);
 					}
 					
 					rightRotationSpeed += 300 * Time.deltaTime;
@@ -247,8 +247,8 @@ public class Car : MonoBehaviour
 				if(right == false && left == false && !Input.GetKey (KeyCode.A) && !Input.GetKey (KeyCode.D)) 
 				{
 					if(wheel1 && wheel2) {
-						wheel1.transform.localRotation = Quaternion.Euler(-(rb.velocity.magnitude*500), 0, transform.localRotation.z);
-						wheel2.transform.localRotation = Quaternion.Euler(-(rb.velocity.magnitude*500), 0, transform.localRotation.z);
+						wheel1.transform.localRotation = Quaternion.Euler(-(rb.velocity.magnitude*500)*Time.deltaTime, 0, transform.localEulerAngles.z);
+						wheel2.transform.localRotation = Quaternion.Euler(-(rb.velocity.magnitude*500)*Time.deltaTime, 0, transform.localEulerAngles.z);
 					}
 				}
 
@@ -263,8 +263,7 @@ public class Car : MonoBehaviour
 			}
 			
 		}
-		// localVel is never assigned here, so it stays zero and this check always sets
-		// creatingSkids.
+		localVel = transform.InverseTransformDirection(rb.velocity);
 		if (localVel.z < 50) 
 		{
 			creatingSkids = true;

@@ -100,6 +100,7 @@ public class GamePlay : MonoBehaviour
 			NearestObsticleZPos = lastObsticleZPos;
 			Vector3 pos = lastestObsticle.transform.position;
 			pos.Set (Car.transform.position.x, lastestObsticle.transform.position.y, lastestObsticle.transform.position.z);
+			lastestObsticle.transform.position = pos;
 			
 			lastObsticleZPos += Random.Range (minDistance, maxDistance);
 			SpawnObsticle (lastObsticleZPos);
@@ -108,6 +109,7 @@ public class GamePlay : MonoBehaviour
 			
 			Vector3 pos1 = lastestObsticle.transform.position;
 			pos1.Set (Car.transform.position.x, lastestObsticle.transform.position.y, lastestObsticle.transform.position.z);
+			lastestObsticle.transform.position = pos1;
 			
 			lastObsticleZPos += Random.Range (minDistance, maxDistance);
 			SpawnObsticle (lastObsticleZPos);

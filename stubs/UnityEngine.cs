@@ -328,6 +328,29 @@ namespace UnityEngine
 
 		public Vector3 forward { get { return rotation * new Vector3(0, 0, 1); } }
 
+		// Unity's angles (z, then x, then y) in degrees from 0 to 360.
+		public Vector3 localEulerAngles
+		{
+			get
+			{
+				Quaternion q = localRotation;
+				double x = Math.Asin(Math.Clamp(2 * (q.w * q.x - q.y * q.z), -1, 1));
+				double y = Math.Atan2(2 * (q.w * q.y + q.x * q.z), 1 - 2 * (q.x * q.x + q.y * q.y));
+				double z = Math.Atan2(2 * (q.w * q.z + q.x * q.y), 1 - 2 * (q.x * q.x + q.z * q.z));
+				return new Vector3(Degrees(x), Degrees(y), Degrees(z));
+			}
+		}
+
+		static float Degrees(double radians)
+		{
+			return (float)((radians * 180 / Math.PI + 360) % 360);
+		}
+
+		public Vector3 InverseTransformDirection(Vector3 direction)
+		{
+			return Quaternion.Inverse(rotation) * direction;
+		}
+
 		public void Rotate(float xAngle, float yAngle, float zAngle)
 		{
 			localRotation = localRotation * Quaternion.Euler(xAngle, yAngle, zAngle);
@@ -468,7 +491,7 @@ namespace UnityEngine
 	// Plain physics: a non-kinematic body moves by its velocity each fixed step, slowed by its drag.
 	public class Rigidbody : Component
 	{
-		public Vector3 velocity;
+		public Vector3 velocity { get; set; }
 		public Vector3 angularVelocity;
 		public bool isKinematic;
 		public float drag;

@@ -106,12 +106,13 @@ public class RunTests
 	public void SkidMarksTrailTheCar()
 	{
 		Car car = Game.StartRun();
-		Game.Run(1.5f);
+		Game.Run(0.5f);
 		GameObject[] marks = Tagged("DriftSprite");
 		Assert.True(marks.Length > 10);
 		Assert.All(marks, m => Assert.Equal("Skid1(Clone)", m.name));
-		Assert.All(marks, m => Assert.True(m.transform.position.z >= Camera.main.transform.position.z - 105));
 		Assert.True(marks[0].GetComponent<Renderer>().enabled);
+		Game.Run(1f);
+		Assert.All(Tagged("DriftSprite"), m => Assert.True(m.transform.position.z >= Camera.main.transform.position.z - 105));
 		Game.StartRun("BikeMode_Click", 2);
 		Host.Step();
 		Assert.Equal("Skid0(Clone)", Tagged("DriftSprite")[0].name);
