@@ -3,7 +3,7 @@ using Xunit;
 
 public class AudioTests
 {
-	// Job 20: a source starts after its delay, fades in to its maximum, then fades out and stops.
+	// A source starts after its delay, fades in to its maximum, then fades out and stops.
 	[Fact]
 	public void MusicStartsAfterItsDelayFadesInAndFadesOut()
 	{

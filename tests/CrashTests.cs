@@ -4,7 +4,7 @@ using Xunit;
 
 public class CrashTests
 {
-	// Job 7: an obstacle, a wall or the back line stops the car, swaps the music for the crash
+	// An obstacle, a wall or the back line stops the car, swaps the music for the crash
 	// sound and breaks the car; 2 s later the track is rebuilt, the car is home and the game is over.
 	[Theory]
 	[InlineData("Obsticle")]
@@ -55,7 +55,7 @@ public class CrashTests
 		Assert.Equal("Bike(Clone)", GameObject.FindWithTag("player").name);
 	}
 
-	// Job 8: the score and the best show; a new best is saved, posted and flagged; an interstitial
+	// The score and the best show; a new best is saved, posted and flagged; an interstitial
 	// on every 4th game over; banner and menu music return; a replay builds a fresh model.
 	[Fact]
 	public void GameOverShowsScoresAndReplayStartsAFreshRun()
@@ -96,7 +96,7 @@ public class CrashTests
 		Assert.True(g.menuMusic.GetComponent<AudioSource>().isPlaying);
 	}
 
-	// Job 9: scores 20, 40, 60 and 100, and 50 in five runs, each unlock their achievement once
+	// Scores 20, 40, 60 and 100, and 50 in five runs, each unlock their achievement once
 	// per install.
 	[Fact]
 	public void MilestonesUnlockAchievementsOncePerInstall()

@@ -3,7 +3,7 @@ using Xunit;
 
 public class LaunchTests
 {
-	// Job 1: the main menu alone, menu music after 1 s fading in to 0.3, the banner after 1 s, and
+	// The main menu alone, menu music after 1 s fading in to 0.3, the banner after 1 s, and
 	// no network noted.
 	[Fact]
 	public void LaunchShowsTheMainMenuWithMusicAndBanner()

@@ -3,7 +3,7 @@ using Xunit;
 
 public class MenuTests
 {
-	// Job 10: a locked bike opens the unlock canvas and shows the lock and the Facebook button; an
+	// A locked bike opens the unlock canvas and shows the lock and the Facebook button; an
 	// unlocked one starts a bike run and shows the OK button.
 	[Fact]
 	public void BikeModeOpensTheUnlockCanvasUntilTheBikeIsUnlocked()
@@ -29,7 +29,7 @@ public class MenuTests
 		Assert.True(car.transform.position.z > 0);
 	}
 
-	// Job 11: a locked choice stores car 1, an unlocked one the car chosen, which the next car run
+	// A locked choice stores car 1, an unlocked one the car chosen, which the next car run
 	// drives; the locks hide when unlocked or asked.
 	[Theory]
 	[InlineData(0, "Car1(Clone)")]
@@ -52,7 +52,7 @@ public class MenuTests
 		Assert.Equal(model, Car.instance.carRenderObject.name);
 	}
 
-	// Job 12: mute silences all sound, turns both icons, stops the menu music and is remembered.
+	// Mute silences all sound, turns both icons, stops the menu music and is remembered.
 	[Fact]
 	public void MuteIsToggledAndRemembered()
 	{
@@ -74,7 +74,7 @@ public class MenuTests
 		Assert.False(ES2.Load<bool>("bmute"));
 	}
 
-	// Job 13: the purchase canvas; buying starts billing and asks 1 s later, never paid, so ads stay.
+	// The purchase canvas; buying starts billing and asks 1 s later, never paid, so ads stay.
 	[Fact]
 	public void NoAdsPurchaseIsAskedButNeverPaid()
 	{
@@ -99,7 +99,7 @@ public class MenuTests
 		Assert.Equal(2, Game.Count("banner shown"));
 	}
 
-	// Job 14: leaderboard, achievements, and three shares of a capture taken at the end of the frame.
+	// Leaderboard, achievements, and three shares of a capture taken at the end of the frame.
 	[Fact]
 	public void PlayServicesAndSharing()
 	{
@@ -117,7 +117,7 @@ public class MenuTests
 		Assert.Equal(1, Game.Count("picture to facebook.katana"));
 	}
 
-	// Jobs 15 and 16: store links; Escape asks to quit, No stays, Yes quits and notes no network.
+	// Store links; Escape asks to quit, No stays, Yes quits and notes no network.
 	[Fact]
 	public void StoreLinksAndTheQuitDialog()
 	{

@@ -4,7 +4,7 @@ using Xunit;
 
 public class PartsTests
 {
-	// Jobs 17 and 18: the FPS label every 0.5 s, and the start animations played forward.
+	// The FPS label every 0.5 s, and the start animations played forward.
 	[Fact]
 	public void FpsCounterAndStartAnimations()
 	{
@@ -21,7 +21,7 @@ public class PartsTests
 		}
 	}
 
-	// Job 19: listed items equipped at start with a random quality and level in range, an unknown ID
+	// Listed items equipped at start with a random quality and level in range, an unknown ID
 	// warned of; a click equips a random item of the first database.
 	[Fact]
 	public void ItemsAreEquippedAtStartAndOnClick()

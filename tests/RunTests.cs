@@ -21,7 +21,7 @@ public class RunTests
 		return GameObject.FindGameObjectsWithTag(tag);
 	}
 
-	// Jobs 2 and 3: mode select, then the first car run waits 3 s behind the tutorial; the model is
+	// Mode select, then the first car run waits 3 s behind the tutorial; the model is
 	// built, the car pushed up to about 200, followed by the score, camera and back line.
 	[Fact]
 	public void CarRunStartsAfterTheTutorialAndIsFollowed()
@@ -56,7 +56,7 @@ public class RunTests
 		Assert.True(g.leftpanel.activeInHierarchy && g.rightpanel.activeInHierarchy);
 	}
 
-	// Job 4: keys and touch areas turn the car at a rate ramping from 150 to 500 degrees a second
+	// Keys and touch areas turn the car at a rate ramping from 150 to 500 degrees a second
 	// and angle the front wheels; the wheels spin, except on car 1.
 	[Fact]
 	public void SteeringTurnsTheCarAndTheWheels()
@@ -101,7 +101,7 @@ public class RunTests
 		Assert.NotEqual(back, car.wheel3.transform.localRotation);
 	}
 
-	// Job 5: marks are laid while skidding, by mode, and removed 100 behind the camera.
+	// Marks are laid while skidding, by mode, and removed 100 behind the camera.
 	[Fact]
 	public void SkidMarksTrailTheCar()
 	{
@@ -118,7 +118,7 @@ public class RunTests
 		Assert.Equal("Skid0(Clone)", Tagged("DriftSprite")[0].name);
 	}
 
-	// Job 6: ground, walls and rows of four ahead, removed once behind and replaced; rows get
+	// Ground, walls and rows of four ahead, removed once behind and replaced; rows get
 	// denser after 15 s and 30 s; a colour theme at each track start.
 	[Fact]
 	public void TrackRunsOnWithoutEnd()
