@@ -16,7 +16,7 @@ public class AudioManager : MonoBehaviour {
     /// Volume changes by 0.5 per second, so a fade from 0 up to a maxVolume of 1 takes about two
     /// seconds.
     /// </summary>
-    private float timerSpeed = 0.5f;
+    private float fadeSpeed = 0.5f;
 
 		// Use this for initialization
 	void Start () {
@@ -38,7 +38,7 @@ public class AudioManager : MonoBehaviour {
                 if (fade)
                 {
                     //fade out sound
-                    audio.volume = audio.volume - timerSpeed * Time.deltaTime;
+                    audio.volume = audio.volume - fadeSpeed * Time.deltaTime;
 
                     //if music is complete silient
                     if (audio.volume <= 0)
@@ -62,7 +62,7 @@ public class AudioManager : MonoBehaviour {
             {
                 //if music is playing and if fade is still on increase the volume to the max
 								//and is not at max update volume
-                audio.volume += timerSpeed * Time.deltaTime;
+                audio.volume += fadeSpeed * Time.deltaTime;
 						}
 						else
 						{

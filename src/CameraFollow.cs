@@ -14,10 +14,10 @@ public class CameraFollow : MonoBehaviour {
         if (Car)
         {
             // The camera follows half the car's X, so a car at x = 40 puts it at 20.
-            float cameraTransform = Car.transform.position.x / 2;
+            float cameraX = Car.transform.position.x / 2;
 
             //--Orient Camera to X--//
-            gameObject.transform.position = new Vector3(cameraTransform, 160f, (Car.transform.position.z - 70f));
+            gameObject.transform.position = new Vector3(cameraX, 160f, (Car.transform.position.z - 70f));
         }
 
     }

@@ -19,7 +19,7 @@ public class GamePlay : MonoBehaviour
 	public GameObject Obsticle6;
 	public GameObject Obsticle7;
 	public GameObject Car;
-	GameObject lastestObsticle;
+	GameObject latestObsticle;
 	float gamePlayTimer;
 		
 	//Ground
@@ -98,18 +98,18 @@ public class GamePlay : MonoBehaviour
 			lastObsticleZPos += Random.Range (minDistance, maxDistance);
 			SpawnObsticle (lastObsticleZPos);
 			NearestObsticleZPos = lastObsticleZPos;
-			Vector3 pos = lastestObsticle.transform.position;
-			pos.Set (Car.transform.position.x, lastestObsticle.transform.position.y, lastestObsticle.transform.position.z);
-			lastestObsticle.transform.position = pos;
+			Vector3 pos = latestObsticle.transform.position;
+			pos.Set (Car.transform.position.x, latestObsticle.transform.position.y, latestObsticle.transform.position.z);
+			latestObsticle.transform.position = pos;
 			
 			lastObsticleZPos += Random.Range (minDistance, maxDistance);
 			SpawnObsticle (lastObsticleZPos);
 			lastObsticleZPos += Random.Range (minDistance, maxDistance);
 			SpawnObsticle (lastObsticleZPos);
 			
-			Vector3 pos1 = lastestObsticle.transform.position;
-			pos1.Set (Car.transform.position.x, lastestObsticle.transform.position.y, lastestObsticle.transform.position.z);
-			lastestObsticle.transform.position = pos1;
+			Vector3 pos1 = latestObsticle.transform.position;
+			pos1.Set (Car.transform.position.x, latestObsticle.transform.position.y, latestObsticle.transform.position.z);
+			latestObsticle.transform.position = pos1;
 			
 			lastObsticleZPos += Random.Range (minDistance, maxDistance);
 			SpawnObsticle (lastObsticleZPos);
@@ -124,7 +124,7 @@ public class GamePlay : MonoBehaviour
 	/// <summary>
 	/// Index 7 and the default both give Obsticle0, so each prefab has a 1-in-8 chance.
 	/// </summary>
-	GameObject RandObstice()
+	GameObject RandObsticle()
 	{
 		int randomNumber = Random.Range(0, 8 );
 		GameObject tmp = Obsticle0;
@@ -156,23 +156,23 @@ public class GamePlay : MonoBehaviour
 	void SpawnObsticle(float zPos)
 	{
 	
-		GameObject randomObsticle = RandObstice();
+		GameObject randomObsticle = RandObsticle();
 		// Integer overload, so x is a whole number from -75 to 74, inside the walls at x ±105.
 		float xPosition = Random.Range (-75, 75);
 		GameObject tmpObject = Instantiate (randomObsticle, new Vector3 (xPosition, 3, zPos), randomObsticle.transform.rotation) as GameObject;
 		
-		lastestObsticle = tmpObject;
+		latestObsticle = tmpObject;
 		
 		zPos = Random.Range (zPos - 15, zPos + 15);
-		randomObsticle = RandObstice();
+		randomObsticle = RandObsticle();
 		xPosition = Random.Range (-75, 75);
 		tmpObject = Instantiate (randomObsticle, new Vector3 (xPosition, 3, zPos), randomObsticle.transform.rotation) as GameObject;
 		zPos = Random.Range (zPos - 15, zPos + 15);
-		randomObsticle = RandObstice();
+		randomObsticle = RandObsticle();
 		xPosition = Random.Range (-75, 75);
 		tmpObject = Instantiate (randomObsticle, new Vector3 (xPosition, 3, zPos), randomObsticle.transform.rotation) as GameObject;
 		zPos = Random.Range (zPos - 15, zPos + 15);
-		randomObsticle = RandObstice();
+		randomObsticle = RandObsticle();
 		xPosition = Random.Range (-75, 75);
 		tmpObject = Instantiate (randomObsticle, new Vector3 (xPosition, 3, zPos), randomObsticle.transform.rotation) as GameObject;
 		
@@ -192,15 +192,15 @@ public class GamePlay : MonoBehaviour
 		}
 
 		
-		GameObject[] obs1 = GameObject.FindGameObjectsWithTag ("DriftSprite");
+		GameObject[] skids = GameObject.FindGameObjectsWithTag ("DriftSprite");
 		
-		foreach (GameObject my in obs1)
+		foreach (GameObject my in skids)
 		{
 			Destroy (my);
 		}
-		GameObject[] obs2 = GameObject.FindGameObjectsWithTag ("CarPeices");
+		GameObject[] carPieces = GameObject.FindGameObjectsWithTag ("CarPeices");
 		
-		foreach (GameObject my in obs2)
+		foreach (GameObject my in carPieces)
 		{
 			Destroy (my);
 		}
