@@ -464,9 +464,9 @@ public class Car : MonoBehaviour
 			if(bikeunlock==2 && myselection!=1)
 			{
 				
-				GameObject my = GameObject.FindGameObjectWithTag("player");
-				my.gameObject.SetActive(false);
-				GameObject bikepart = GameObject.Instantiate (bikepartpref, this.transform.position, this.transform.rotation)as GameObject;
+				GameObject player = GameObject.FindGameObjectWithTag("player");
+				player.SetActive(false);
+				GameObject.Instantiate (bikepartpref, this.transform.position, this.transform.rotation);
 				
 			}
 	

@@ -166,15 +166,15 @@ public class GamePlay : MonoBehaviour
 		zPos = Random.Range (zPos - 15, zPos + 15);
 		randomObsticle = RandObsticle();
 		xPosition = Random.Range (-75, 75);
-		tmpObject = Instantiate (randomObsticle, new Vector3 (xPosition, 3, zPos), randomObsticle.transform.rotation) as GameObject;
+		Instantiate (randomObsticle, new Vector3 (xPosition, 3, zPos), randomObsticle.transform.rotation);
 		zPos = Random.Range (zPos - 15, zPos + 15);
 		randomObsticle = RandObsticle();
 		xPosition = Random.Range (-75, 75);
-		tmpObject = Instantiate (randomObsticle, new Vector3 (xPosition, 3, zPos), randomObsticle.transform.rotation) as GameObject;
+		Instantiate (randomObsticle, new Vector3 (xPosition, 3, zPos), randomObsticle.transform.rotation);
 		zPos = Random.Range (zPos - 15, zPos + 15);
 		randomObsticle = RandObsticle();
 		xPosition = Random.Range (-75, 75);
-		tmpObject = Instantiate (randomObsticle, new Vector3 (xPosition, 3, zPos), randomObsticle.transform.rotation) as GameObject;
+		Instantiate (randomObsticle, new Vector3 (xPosition, 3, zPos), randomObsticle.transform.rotation);
 		
 	}
 
