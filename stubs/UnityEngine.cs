@@ -382,11 +382,6 @@ namespace UnityEngine
 		public float magnitude { get { return (float)Math.Sqrt(x * x + y * y + z * z); } }
 		public Vector3 normalized { get { float m = magnitude; return m > 0 ? this / m : zero; } }
 
-		public void Normalize()
-		{
-			this = normalized;
-		}
-
 		public void Set(float newX, float newY, float newZ)
 		{
 			x = newX;
